@@ -1,0 +1,19 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class GUIManager : MonoBehaviour
+{
+	static internal GUIManager instance;
+
+	public Text coinsText;
+
+	void Awake()
+	{
+		instance = this;
+	}
+
+	internal void UpdateGUI ()
+	{
+		coinsText.text = Game.noOfCoinsLeft.ToString ();
+	}
+}
